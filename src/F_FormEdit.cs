@@ -2775,6 +2775,12 @@ namespace RMSup
                     this.dTP14.Text = dataTable1.Rows[0]["E_tame_H"].ToString();
                 }
 
+                // Zaiko "0" is normal stock with its count in Zaiko_num, as DB_Save writes them.
+                if (dataTable1.Rows[0]["Zaiko"].ToString() == "0")
+                    this.gB13_rB1.Checked = true;
+                else
+                    this.gB13_rB3.Checked = true;
+                this.tB13.Text = dataTable1.Rows[0]["Zaiko_num"].ToString();
                 this.tB25.Text = dataTable1.Rows[0]["DirectoryID"].ToString();
                 this.tB15.Text = dataTable1.Rows[0]["PcLegend"].ToString();
                 this.tB16.Text = dataTable1.Rows[0]["MobileLegend"].ToString();
