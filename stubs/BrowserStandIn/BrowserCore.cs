@@ -50,13 +50,6 @@ namespace Mono.WebKit
             this.Schedule(() => Parse(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(html)), "about:blank", "text/html; charset=utf-8"));
         }
 
-        /// <summary>Reports the current page again, as a reload from the cache.</summary>
-        public void Reload()
-        {
-            Dom.IDocument current = this.Document;
-            this.Schedule(() => current);
-        }
-
         public void Shutdown()
         {
             this.shutdown = true;
@@ -106,7 +99,8 @@ namespace Mono.WebKit
             {
                 if (id != this.loadId || this.shutdown)
                     return;
-                this.Document = load();
+                // Fetched and parsed off the UI thread, whose context the requests must not wait for.
+                this.Document = Task.Run(load).Result;
                 if (this.Loaded != null)
                     this.Loaded(this.Document.Url);
                 if (id == this.loadId && !this.shutdown)
@@ -175,7 +169,6 @@ namespace Mono.WebKit
         private static Dom.IDocument Parse(Stream content, string url, string contentType)
         {
             IBrowsingContext context = BrowsingContext.New(Configuration.Default);
-            // Off the UI thread, so that AngleSharp's continuations never wait for it.
             return Task.Run(() => context.OpenAsync(response =>
             {
                 response.Content(content, true).Address(url);

@@ -92,7 +92,11 @@ namespace Mono.WebKit
         public void Go(string url, LoadFlags flags) => throw new NotSupportedException();
         public void Home() => throw new NotSupportedException();
         public void Reload() => throw new NotSupportedException();
-        public void Reload(ReloadOption option) => this.core.Reload();
+        /// <summary>
+        /// Mono's WebBrowser calls this whenever its form is disabled or hidden (a modal dialog), only
+        /// to repaint; the page stays as it is and, as with IE's refresh, no load is reported.
+        /// </summary>
+        public void Reload(ReloadOption option) { }
         public void Stop() => throw new NotSupportedException();
     }
 

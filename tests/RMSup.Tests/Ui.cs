@@ -10,37 +10,42 @@ namespace RMSup.Tests
     using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
-    using RmsStandIn;
+    using System.Diagnostics;
+    using System.Net;
+    using System.Text;
+    using AngleSharp.Dom;
+    using AngleSharp.Html.Dom;
+    using AngleSharp.Html.Parser;
 
     /// <summary>
     /// Runs the program's forms on one UI thread, as a user would drive them: clicks, dialogs
-    /// answered when they open, message boxes read and closed. The stand-in servers run in-process
-    /// at the LicenseServerUrl of the tests' App.config.
+    /// answered when they open, message boxes read and closed. The stand-in servers run at the
+    /// LicenseServerUrl of the tests' App.config.
     /// </summary>
     public static class Ui
     {
         public static readonly List<string> Messages = new List<string>();
         private static readonly List<KeyValuePair<Type, Action<Form>>> Handlers = new List<KeyValuePair<Type, Action<Form>>>();
 
-        public static StandInServer Server => Host.Server;
-
-        /// <summary>Started on first use: the environment of the start command, the servers, the UI thread.</summary>
+        /// <summary>
+        /// Started on first use as the start command does: the stand-in servers in their own process,
+        /// the browser engine setting, the UI thread.
+        /// </summary>
         private static class Host
         {
-            public static readonly StandInServer Server;
+            public static readonly string Site = new Uri(ConfigurationManager.AppSettings["LicenseServerUrl"]).GetLeftPart(UriPartial.Authority);
             public static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
 
             static Host()
             {
-                string site = new Uri(ConfigurationManager.AppSettings["LicenseServerUrl"]).GetLeftPart(UriPartial.Authority);
                 Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
-                Environment.SetEnvironmentVariable("RMS_ITEM_ADMIN_URL", site);
-                Server = new StandInServer(site + "/");
-                // Not on xunit's SynchronizationContext, which the listener's callbacks would wait for.
-                SynchronizationContext xunitContext = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(null);
-                Server.Start();
-                SynchronizationContext.SetSynchronizationContext(xunitContext);
+                Environment.SetEnvironmentVariable("RMS_ITEM_ADMIN_URL", Site);
+                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RmsStandIn.exe") + "\" " + Site + "/");
+                start.UseShellExecute = false;
+                start.RedirectStandardOutput = true;
+                Process server = Process.Start(start);
+                server.StandardOutput.ReadLine();
+                AppDomain.CurrentDomain.ProcessExit += delegate { server.Kill(); };
                 Thread thread = new Thread(Loop);
                 thread.IsBackground = true;
                 thread.SetApartmentState(ApartmentState.STA);
@@ -56,6 +61,24 @@ namespace RMSup.Tests
                 foreach (Action action in Work.GetConsumingEnumerable())
                     action();
             }
+        }
+
+        /// <summary>The fields of the item the site keeps under this number, read from its edit form; null when unknown.</summary>
+        public static Dictionary<string, string> Item(string number)
+        {
+            WebClient client = new WebClient();
+            client.Encoding = Encoding.UTF8;
+            IDocument page = new HtmlParser().ParseDocument(client.DownloadString(Host.Site + "/rms/mall/rsf/item/vc?__event=RI03_001_002&mng_number=" + Uri.EscapeDataString(number)));
+            if (page.QuerySelector("form") == null)
+                return null;
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (IHtmlInputElement input in page.QuerySelectorAll("input[name]").OfType<IHtmlInputElement>().Where(i => i.Type != "radio" || i.IsChecked))
+                fields[input.Name] = input.Value;
+            foreach (IHtmlTextAreaElement textarea in page.QuerySelectorAll("textarea").OfType<IHtmlTextAreaElement>())
+                fields[textarea.Name] = textarea.Value;
+            foreach (IHtmlSelectElement select in page.QuerySelectorAll("select").OfType<IHtmlSelectElement>())
+                fields[select.Name] = select.Value;
+            return fields;
         }
 
         /// <summary>Runs a test body on the UI thread; its failure fails the test.</summary>
@@ -89,7 +112,7 @@ namespace RMSup.Tests
                 throw new Exception(error.Message, error);
         }
 
-        /// <summary>Handles the next form of type T once it is shown (also inside a modal loop).</summary>
+        /// <summary>Handles the next form of type T (or derived) once it is shown (also inside a modal loop).</summary>
         public static void When<T>(Action<T> answer) where T : Form
         {
             lock (Handlers)
@@ -114,9 +137,16 @@ namespace RMSup.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        /// <summary>Clicks a button, first showing the tab page it is on, as a user must.</summary>
         public static void Click(Control form, string name)
         {
-            Get<Button>(form, name).PerformClick();
+            Button button = Get<Button>(form, name);
+            for (Control c = button; c != null; c = c.Parent)
+            {
+                if (c is TabPage)
+                    ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            }
+            button.PerformClick();
         }
 
         public static object Field(object owner, string name)
@@ -165,7 +195,7 @@ namespace RMSup.Tests
                 Action<Form> answer = null;
                 lock (Handlers)
                 {
-                    int i = Handlers.FindIndex(h => h.Key == form.GetType());
+                    int i = Handlers.FindIndex(h => h.Key.IsInstanceOfType(form));
                     if (i >= 0)
                     {
                         answer = Handlers[i].Value;
