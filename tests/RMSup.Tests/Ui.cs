@@ -40,12 +40,10 @@ namespace RMSup.Tests
             {
                 Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
                 Environment.SetEnvironmentVariable("RMS_ITEM_ADMIN_URL", Site);
-                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RmsStandIn.exe") + "\" " + Site + "/");
+                ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RmsStandIn.exe") + "\" " + Site + "/ " + Process.GetCurrentProcess().Id);
                 start.UseShellExecute = false;
                 start.RedirectStandardOutput = true;
-                Process server = Process.Start(start);
-                server.StandardOutput.ReadLine();
-                AppDomain.CurrentDomain.ProcessExit += delegate { server.Kill(); };
+                Process.Start(start).StandardOutput.ReadLine();
                 Thread thread = new Thread(Loop);
                 thread.IsBackground = true;
                 thread.SetApartmentState(ApartmentState.STA);
