@@ -46,9 +46,10 @@ namespace RMSup
                 using (SQLiteCommand cmd = new SQLiteCommand(cmdText, cn))
                 {
                     cmd.Parameters.AddRange(parameters);
-                    using (SQLiteDataReader reader = cmd.ExecuteReader())
+                    // Filled without the table's key, so that rows sharing a GoodsNo all stay.
+                    using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
                     {
-                        dataTable.Load(reader);
+                        adapter.Fill(dataTable);
                     }
                 }
             }

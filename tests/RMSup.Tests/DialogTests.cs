@@ -55,8 +55,8 @@ namespace RMSup.Tests
                 Ui.Click(edit, "btnImage1");
                 Assert.Equal("PC内データに登録済みの画像がありません。", said);
 
-                Ui.SaveProduct("goods-01", "春のワンピース", "https://image.example/1.jpg");
-                Ui.SaveProduct("goods-02", "夏のシャツ", "https://image.example/2.jpg");
+                Ui.SaveProduct("goods-01", "春のワンピース", "https://image.example/1.jpg", "https://image.example/1b.jpg");
+                Ui.SaveProduct("goods-02", "夏のシャツ", "https://image.example/2.jpg", "");
                 foreach (string[] button in new[] { new[] { "btnImage1", "tB19" }, new[] { "btnImage2", "tB21" }, new[] { "btnImage3", "tB23" } })
                 {
                     string[] listed = null;
@@ -68,7 +68,7 @@ namespace RMSup.Tests
                         Ui.Click(f, "btn_Select");
                     });
                     Ui.Click(edit, button[0]);
-                    Assert.Equal(new[] { "https://image.example/1.jpg 画像1 goods-01", "https://image.example/2.jpg 画像1 goods-02" }, listed);
+                    Assert.Equal(new[] { "https://image.example/1.jpg 画像1 goods-01", "https://image.example/2.jpg 画像1 goods-02", "https://image.example/1b.jpg 画像2 goods-01" }, listed);
                     Assert.Equal("https://image.example/2.jpg", Ui.Get<TextBox>(edit, button[1]).Text);
                 }
 

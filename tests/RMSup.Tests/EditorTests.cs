@@ -18,7 +18,7 @@ namespace RMSup.Tests
             Ui.Run(() =>
             {
                 Ui.ResetData();
-                Ui.SaveProduct("goods-01", "春のワンピース", "https://image.example/1.jpg");
+                Ui.SaveProduct("goods-01", "春のワンピース", "https://image.example/1.jpg", "");
                 F_FormEdit edit = Ui.Editor();
                 Ui.Get<RadioButton>(edit, "rBtn_DB").Checked = true;
                 Ui.Get<TextBox>(edit, "tB_No").Text = " goods-01 ";
@@ -72,7 +72,7 @@ namespace RMSup.Tests
             Ui.Run(() =>
             {
                 Ui.ResetData();
-                Ui.SaveProduct("goods-01", "春のワンピース", "https://image.example/1.jpg");
+                Ui.SaveProduct("goods-01", "春のワンピース", "https://image.example/1.jpg", "");
                 F_FormEdit edit = Ui.Editor();
                 Ui.Get<RadioButton>(edit, "rBtn_DB").Checked = true;
                 Ui.Get<TextBox>(edit, "tB_No").Text = "goods-01";

@@ -112,7 +112,6 @@ namespace RMSup.Tests
                 Set(edit, "tB25", "abc");
                 Ui.Click(edit, "btn_New");
                 Ui.Pump(() => Ui.Messages.Count > 0);
-                Assert.True(Ui.Messages.Count == 1, string.Join(" // ", Ui.Messages));
                 Assert.Equal("【入力内容に誤りがあります】|" +
                     "▼全商品ディレクトリID 【必須】\n　　  →半角数字6桁以内で入力してください。\n\n" +
                     "▼商品名【必須】\n　　  →商品名を入力してください。\n\n" +

@@ -172,12 +172,12 @@ namespace RMSup.Tests
             db.CreateDB();
         }
 
-        public static void SaveProduct(string goodsNo, string name, string image1)
+        public static void SaveProduct(string goodsNo, string name, string image1, string image2)
         {
             new SQLiteDBCommon().ExecuteDataTable(
                 "insert into RegInfo (GoodsNo,No,GoodsName,PcCatch,MobileCatch,Price,Disp_Price,Outgo,Postage,nosi,S_tame_day,S_tame_H,E_tame_day,E_tame_H,Zaiko,Zaiko_num,PcLegend,MobileLegend,Smartp_Legend,SaleLegend,Image1,ALT1,Image2,ALT2,Image3,ALT3,DirectoryID)" +
-                " values (@No,'A-1',@Name,'PCキャッチ','モバイルキャッチ','1980','0,2500,当店通常価格','0','1','0','0','0','0','0','0','7','PC説明','モバイル説明','スマホ説明','販売説明',@Image1,'画像1','','','','','100371')",
-                new[] { new SQLiteParameter("@No", goodsNo), new SQLiteParameter("@Name", name), new SQLiteParameter("@Image1", image1) });
+                " values (@No,'A-1',@Name,'PCキャッチ','モバイルキャッチ','1980','0,2500,当店通常価格','0','1','0','0','0','0','0','0','7','PC説明','モバイル説明','スマホ説明','販売説明',@Image1,'画像1',@Image2,'画像2','','','100371')",
+                new[] { new SQLiteParameter("@No", goodsNo), new SQLiteParameter("@Name", name), new SQLiteParameter("@Image1", image1), new SQLiteParameter("@Image2", image2) });
         }
 
         private static void Answer()
