@@ -107,7 +107,7 @@ namespace RMSup.Tests
                 Ui.ResetData();
                 string number = NewNumber();
                 F_FormEdit edit = Ui.Editor();
-                Fill(edit, number, "");
+                Fill(edit, number + "番", "");
                 Set(edit, "tB06", "12a");
                 Set(edit, "tB25", "abc");
                 Ui.Click(edit, "btn_New");
@@ -115,9 +115,10 @@ namespace RMSup.Tests
                 Assert.Equal("【入力内容に誤りがあります】|" +
                     "▼全商品ディレクトリID 【必須】\n　　  →半角数字6桁以内で入力してください。\n\n" +
                     "▼商品名【必須】\n　　  →商品名を入力してください。\n\n" +
+                    "▼商品管理番号（商品URL）\n　　  →半角32文字以内で入力してください。\n\n" +
                     "▼販売価格【必須】\n　　  →半角数字9桁以内で入力してください。\n\n", Ui.Messages.Single());
-                Assert.All(new[] { "tB03", "tB06", "tB25" }, n => Assert.Equal(Color.Pink, Ui.Get<TextBox>(edit, n).BackColor));
-                Assert.Equal(Color.White, Ui.Get<TextBox>(edit, "tB01").BackColor);
+                Assert.All(new[] { "tB01", "tB03", "tB06", "tB25" }, n => Assert.Equal(Color.Pink, Ui.Get<TextBox>(edit, n).BackColor));
+                Assert.NotEqual(Color.Pink, Ui.Get<TextBox>(edit, "tB02").BackColor);
                 Assert.False(edit.IsDisposed);
                 Assert.Null(Ui.Item(number));
                 Assert.Empty(Saved(number).Rows);

@@ -5,14 +5,14 @@ namespace RMSup.Tests
     using System.Collections.Generic;
     using System.Configuration;
     using System.Data.SQLite;
+    using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using System.Net;
     using System.Reflection;
+    using System.Text;
     using System.Threading;
     using System.Windows.Forms;
-    using System.Diagnostics;
-    using System.Net;
-    using System.Text;
     using AngleSharp.Dom;
     using AngleSharp.Html.Dom;
     using AngleSharp.Html.Parser;
