@@ -99,8 +99,7 @@ namespace Mono.WebKit
             {
                 if (id != this.loadId || this.shutdown)
                     return;
-                // Fetched and parsed off the UI thread, whose context the requests must not wait for.
-                this.Document = Task.Run(load).Result;
+                this.Document = load();
                 if (this.Loaded != null)
                     this.Loaded(this.Document.Url);
                 if (id == this.loadId && !this.shutdown)
@@ -169,6 +168,7 @@ namespace Mono.WebKit
         private static Dom.IDocument Parse(Stream content, string url, string contentType)
         {
             IBrowsingContext context = BrowsingContext.New(Configuration.Default);
+            // Off the UI thread, so that AngleSharp's continuations never wait for it.
             return Task.Run(() => context.OpenAsync(response =>
             {
                 response.Content(content, true).Address(url);
