@@ -29,13 +29,6 @@ namespace RmsStandIn
 
         public string Prefix { get; }
 
-        /// <summary>The stored fields of the item with this management number, or null.</summary>
-        public Dictionary<string, string> Item(string number)
-        {
-            lock (this.items)
-                return this.items.TryGetValue(number, out Dictionary<string, string> item) ? new Dictionary<string, string>(item) : null;
-        }
-
         public void Start()
         {
             this.listener.Start();
@@ -44,27 +37,13 @@ namespace RmsStandIn
             thread.Start();
         }
 
-        public void Stop()
-        {
-            this.listener.Close();
-        }
-
         private void Serve()
         {
+            // One thread answers every request, so the items need no lock.
             while (this.listener.IsListening)
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = this.listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                string text;
-                lock (this.items)
-                    text = this.Answer(context.Request);
+                HttpListenerContext context = this.listener.GetContext();
+                string text = this.Answer(context.Request);
                 byte[] body = Encoding.UTF8.GetBytes(text);
                 context.Response.ContentType = text.StartsWith("<") ? "text/html; charset=utf-8" : "text/plain; charset=utf-8";
                 context.Response.OutputStream.Write(body, 0, body.Length);
