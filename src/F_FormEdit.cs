@@ -1232,7 +1232,6 @@ namespace RMSup
         {
             this.InitializeComponent();
             this.arrErr.Clear();
-            this.axWebB2.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.axWebB2_DocumentComplete);
             this.axWebB2.NewWindow2 += new AxSHDocVw.DWebBrowserEvents2_NewWindow2EventHandler(this.axWebB2_NewWindow2);
             this.Owner = owner;
         }
@@ -1265,10 +1264,9 @@ namespace RMSup
                     else
                     {
                         this.DB_Read();
+                        // A site read re-enables them when its flow ends in webB1_DocumentCompleted.
+                        this.ButtonEnabled(true);
                     }
-                    // Buttons are re-enabled right after the site read starts, before the page has
-                    // loaded.
-                    this.ButtonEnabled(true);
                     return;
                 }
             }
@@ -1535,9 +1533,14 @@ namespace RMSup
                             }));
                             this.wbDocCompCondition = 2;
                         }
+                        else
+                        {
+                            this.ButtonEnabled(true);
+                        }
                         break;
                     case 2:
                         {
+                            this.ButtonEnabled(true);
                             // The admin site reports failures in the page body, so the text "エラーが"
                             // anywhere in the body counts as a failed lookup.
                             bool flag6 = !this.webB1.Document.Body.InnerText.Contains("エラーが");
@@ -1575,9 +1578,16 @@ namespace RMSup
                             bool flag7 = !this.webB1.Document.Body.InnerText.Contains("エラーが");
                             if (flag7)
                             {
-                                this.DB_Save();
-                                MessageBox.Show("WebとPC内データへの登録完了", "登録完了", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                this.wbDocCompCondition = 80;
+                                // A failed local save has shown its error; the form stays open.
+                                if (this.DB_Save())
+                                {
+                                    MessageBox.Show("WebとPC内データへの登録完了", "登録完了", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                    this.wbDocCompCondition = 80;
+                                }
+                                else
+                                {
+                                    this.wbDocCompCondition = 90;
+                                }
                             }
                             else
                             {
@@ -2216,11 +2226,10 @@ namespace RMSup
                             if (flag3)
                             {
                                 string innerText2 = htmlElement1.InnerText;
-                                // Dictionary.Add throws if the same key is already present. Two
-                                // red messages under one label therefore raise an exception, which
-                                // ends in the state-machine catch.
-                                this.arrErr.Add("▼" + innerText1 + "\n",
-                                    Er98space + innerText2 + "\n\n");
+                                // Two red messages under one label are listed one after the other
+                                // under that label.
+                                this.arrErr.TryGetValue("▼" + innerText1 + "\n", out string before);
+                                this.arrErr["▼" + innerText1 + "\n"] = before + Er98space + innerText2 + "\n\n";
                                 // The label text, trimmed, must equal one of the captions in
                                 // BackColorChange for a field to turn pink. Unknown labels are
                                 // only listed in the message.
@@ -2518,11 +2527,12 @@ namespace RMSup
 
         /// <summary>
         /// Disabled while a browser flow runs so a second click cannot start another navigation and
-        /// overwrite the state. btn_over is not included.
+        /// overwrite the state.
         /// </summary>
         private void ButtonEnabled(bool b)
         {
             this.btn_read.Enabled = b;
+            this.btn_over.Enabled = b;
             this.btn_Clear.Enabled = b;
             this.btn_Preview.Enabled = b;
             this.btn_New.Enabled = b;
@@ -2804,9 +2814,9 @@ namespace RMSup
         /// <summary>
         /// Saves the form to RegInfo after the site accepted it. An existing row with the same
         /// management number is updated, otherwise a row is inserted. Errors are shown, not
-        /// rethrown, so the caller still reports success.
+        /// rethrown, and false tells the caller that nothing was saved.
         /// </summary>
-        private void DB_Save()
+        private bool DB_Save()
         {
             DataTable dataTable = new DataTable();
             dataTable.Clear();
@@ -2930,7 +2940,9 @@ namespace RMSup
             {
                 MessageBox.Show(ex.Message + "データベース保存中にエラーが発生いたしました", "", MessageBoxButtons.OK,
                     MessageBoxIcon.Exclamation);
+                return false;
             }
+            return true;
         }
 
         /// <summary>

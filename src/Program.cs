@@ -87,6 +87,9 @@ namespace RMSup
                 }
 
                 Application.Run(new F_main());
+                // The mutex must stay reachable while the main window runs; once collected, the
+                // named mutex is freed and a second copy could start.
+                GC.KeepAlive(myMutex);
 
             }
 
