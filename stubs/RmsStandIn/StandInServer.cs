@@ -103,11 +103,8 @@ namespace RmsStandIn
         {
             string number = Value(form, "mng_number");
             List<string[]> errors = Check(form);
-            // A full-width character counts as two half-width ones.
-            if (number.Sum(c => c > 0x7e ? 2 : 1) > 32)
+            if (number.Length > 32 || number.Any(c => c < 0x21 || c > 0x7e))
                 errors.Insert(0, new[] { "商品管理番号（商品URL）", "半角32文字以内で入力してください。" });
-            if (number.Any(c => c < 0x21 || c > 0x7e))
-                errors.Insert(0, new[] { "商品管理番号（商品URL）", "半角文字で入力してください。" });
             if (errors.Count > 0)
                 return ItemForm(form, null, ErrorBlock(errors));
             if (number.Length == 0)
