@@ -1420,8 +1420,7 @@ namespace RMSup
             {
                 foreach (Control control2 in control1.Controls)
                 {
-                    bool flag = control2 is TextBox;
-                    if (flag)
+                    if (control2 is TextBox)
                     {
                         control2.Text = "";
                         control2.BackColor = Color.White;
@@ -1471,22 +1470,19 @@ namespace RMSup
             stringBuilder.Append(this.tB18.Text);
             stringBuilder.Append("<div style=\"width:480px; height:510px;\">");
             stringBuilder.Append("<div style=\"width:150px; height:510px; float:left;\">");
-            bool flag = this.tB19.Text.Length > 0;
-            if (flag)
+            if (this.tB19.Text.Length > 0)
             {
                 stringBuilder.Append("<div style=\"width:150px; height:150px; margin-top:20px;\">");
                 stringBuilder.Append("<img width=\"150\" height=\"150\" src=\"" + this.tB19.Text + "\" />");
                 stringBuilder.Append("</div>");
             }
-            bool flag2 = this.tB21.Text.Length > 0;
-            if (flag2)
+            if (this.tB21.Text.Length > 0)
             {
                 stringBuilder.Append("<div style=\"width:150px; height:150px; margin-top:20px;\">");
                 stringBuilder.Append("<img width=\"150\" height=\"150\" src=\"" + this.tB21.Text + "\" />");
                 stringBuilder.Append("</div>");
             }
-            bool flag3 = this.tB23.Text.Length > 0;
-            if (flag3)
+            if (this.tB23.Text.Length > 0)
             {
                 stringBuilder.Append("<div style=\"width:150px; height:150px; margin-top:20px;\">");
                 stringBuilder.Append("<img width=\"150\" height=\"150\" src=\"" + this.tB23.Text + "\" />");
@@ -1521,16 +1517,10 @@ namespace RMSup
                         // on the admin top page. An empty result leaves the state at 1, so nothing
                         // more happens until another page loads.
                         this.shop_id = this.ShopID_get2("商品個別登録");
-                        bool flag5 = this.shop_id.Length > 0;
-                        if (flag5)
+                        if (this.shop_id.Length > 0)
                         {
-                            this.webB1.Navigate(string.Concat(new string[]
-                            {
-                                "https://item.rms.rakuten.co.jp/rms/mall/rsf/item/vc?__event=RI03_001_002&shop_bid=",
-                                this.shop_id,
-                                "&mng_number=",
-                                this.tB_No.Text.ToString()
-                            }));
+                            this.webB1.Navigate("https://item.rms.rakuten.co.jp/rms/mall/rsf/item/vc?__event=RI03_001_002&shop_bid=" +
+                                this.shop_id + "&mng_number=" + this.tB_No.Text);
                             this.wbDocCompCondition = 2;
                         }
                         else
@@ -1543,8 +1533,7 @@ namespace RMSup
                             this.ButtonEnabled(true);
                             // The admin site reports failures in the page body, so the text "エラーが"
                             // anywhere in the body counts as a failed lookup.
-                            bool flag6 = !this.webB1.Document.Body.InnerText.Contains("エラーが");
-                            if (flag6)
+                            if (!this.webB1.Document.Body.InnerText.Contains("エラーが"))
                             {
                                 this.Page_get(0);
                             }
@@ -1575,8 +1564,7 @@ namespace RMSup
                             // Same body-text test as state 2. The local store is only written
                             // after the site accepted the data, so a rejected submit never changes
                             // RegInfo.
-                            bool flag7 = !this.webB1.Document.Body.InnerText.Contains("エラーが");
-                            if (flag7)
+                            if (!this.webB1.Document.Body.InnerText.Contains("エラーが"))
                             {
                                 // A failed local save has shown its error; the form stays open.
                                 if (this.DB_Save())
@@ -1604,8 +1592,7 @@ namespace RMSup
                         // Puts the management number into the input named mng_number on the search
                         // page. Without that field the flow stops here instead of submitting an
                         // empty search.
-                        bool flag2 = this.Web_TagClass("input", "mng_number", this.tB01.Text);
-                        if (flag2)
+                        if (this.Web_TagClass("input", "mng_number", this.tB01.Text))
                         {
                             this.Web_submit("　検索する　");
                             this.wbDocCompCondition = 22;
@@ -1622,8 +1609,7 @@ namespace RMSup
                             // The result page is expected to hold a link to the change screen.
                             // Clicking it loads the edit form, and state 11 then fills and submits
                             // it like a new registration.
-                            bool flag3 = this.Web_aTag("商品情報の変更をする");
-                            if (flag3)
+                            if (this.Web_aTag("商品情報の変更をする"))
                             {
                                 this.wbDocCompCondition = 11;
                             }
@@ -1660,34 +1646,21 @@ namespace RMSup
         /// </summary>
         private string ShopID_get2(string s)
         {
-            string origPath = "";
-            string url = "";
+            string shopBid = "";
             HtmlElementCollection elementsByTagName = this.webB1.Document.GetElementsByTagName("a");
-            string[] strArray;
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
-                string innerText = htmlElement.InnerText;
-                if (innerText != null)
+                if (htmlElement.InnerText != null)
                 {
-                    bool flag = htmlElement.InnerText == s;
-                    if (flag)
+                    if (htmlElement.InnerText == s)
                     {
-                        strArray = new string[1]
-                        {
-                            "shop_bid="
-                        };
-                        origPath = htmlElement.GetAttribute("href");
-                        string[] strArray2 = origPath.Split(strArray, StringSplitOptions.RemoveEmptyEntries);
-                        strArray = strArray2[1].Split(new char[1]
-                        {
-                            '&'
-                        });
-                        url = strArray[0];
+                        string href = htmlElement.GetAttribute("href");
+                        shopBid = href.Split(new[] { "shop_bid=" }, StringSplitOptions.RemoveEmptyEntries)[1].Split('&')[0];
                         break;
                     }
                 }
             }
-            return url;
+            return shopBid;
         }
 
         /// <summary>
@@ -1862,12 +1835,10 @@ namespace RMSup
             // first one, with value "1", is checked. The stock number is read from the label text
             // next to the inventory field with its "在庫数：" prefix removed. Any other layout clears
             // the count and selects "no stock setting".
-            bool flag1 = htmlElementCollection1.Count > 1;
-            if (flag1)
+            if (htmlElementCollection1.Count > 1)
             {
-                bool flag2 = htmlElementCollection1[0].GetAttribute("value") == "1";
-                bool flag = flag2 & (htmlElementCollection1[0].GetAttribute("checked") == "True");
-                if (flag)
+                if (htmlElementCollection1[0].GetAttribute("value") == "1" &&
+                    htmlElementCollection1[0].GetAttribute("checked") == "True")
                 {
                     tB13.Text = Tag_tbody.All.GetElementsByName("inventory")[0].Parent.Children[0].InnerText;
                     tB13.Text = tB13.Text.Replace("在庫数：", "");
@@ -1885,14 +1856,12 @@ namespace RMSup
                 gB13_rB3.Checked = true;
             }
 
-            bool flag3 = Tag_tbody.All.GetElementsByName("sale_stime_year").Count > 0;
-            if (flag3)
+            if (Tag_tbody.All.GetElementsByName("sale_stime_year").Count > 0)
             {
                 string text = select_get(Tag_tbody.All.GetElementsByName("sale_stime_year")[0]);
                 // A year shorter than two characters is taken as no sale period. select_get falls
                 // back to the first option's text, which for an unset select is a placeholder.
-                bool flag4 = text.Length > 1;
-                if (flag4)
+                if (text.Length > 1)
                 {
                     gB11_rB2.Checked = true;
                     text = text + "/" + this.select_get(Tag_tbody.All.GetElementsByName("sale_stime_month")[0]);
@@ -1976,12 +1945,9 @@ namespace RMSup
             // The loop stops before index 1, so the first two inputs are never examined.
             for (int index = elementsByTagName1.Count - 1; index > 1; index--)
             {
-                bool flag = elementsByTagName1[index].GetAttribute("type") == "submit";
-                if (flag)
+                if (elementsByTagName1[index].GetAttribute("type") == "submit")
                 {
-                    string attribute = elementsByTagName1[index].GetAttribute("value");
-                    bool flag2 = attribute.Contains("情報を変更");
-                    if (flag2)
+                    if (elementsByTagName1[index].GetAttribute("value").Contains("情報を変更"))
                     {
                         this.button_name = "　商品情報を変更する　";
                     }
@@ -2022,8 +1988,7 @@ namespace RMSup
                 {
                     // The wording option is matched by its visible text. If the combo text matches
                     // no option, the page keeps its current selection.
-                    bool flag3 = htmlElement.InnerText == this.cBox2重.Text;
-                    if (flag3)
+                    if (htmlElement.InnerText == this.cBox2重.Text)
                     {
                         htmlElement.SetAttribute("selected", "selected");
                         break;
@@ -2048,14 +2013,12 @@ namespace RMSup
             {
                 // The shipping radios are chosen by name. With fewer than two postage_flag inputs
                 // nothing is set and the page keeps its value.
-                bool flag2 = Tag_tbody.All.GetElementsByName("postage_flag").Count > 1;
-                if (flag2)
+                if (Tag_tbody.All.GetElementsByName("postage_flag").Count > 1)
                     Tag_tbody.All.GetElementsByName("postage_flag")[1].SetAttribute("checked", "checked");
             }
             else
             {
-                bool flag3 = Tag_tbody.All.GetElementsByName("postage_flag").Count > 1;
-                if (flag3)
+                if (Tag_tbody.All.GetElementsByName("postage_flag").Count > 1)
                     Tag_tbody.All.GetElementsByName("postage_flag")[0].SetAttribute("checked", "checked");
             }
 
@@ -2069,14 +2032,12 @@ namespace RMSup
             {
                 HtmlElementCollection elementsByName =
                     Tag_tbody.All.GetElementsByName("inventory_type");
-                bool flag2 = elementsByName.Count > 1;
-                if (flag2)
+                if (elementsByName.Count > 1)
                 {
                     // When the third inventory type is currently checked, its horizontal/vertical
                     // axis names are cleared and a display type is set before switching to normal
                     // stock. This keeps fields of the old type from being submitted alongside.
-                    bool flag3 = elementsByName[2].GetAttribute("checked") == "True";
-                    if (flag3)
+                    if (elementsByName[2].GetAttribute("checked") == "True")
                     {
                         this.webB1.Document.Body.All.GetElementsByName("ha_name")[0]
                             .SetAttribute("value", "");
@@ -2146,9 +2107,7 @@ namespace RMSup
                 HtmlElementCollection elementsByTagName = htmlElement.GetElementsByTagName("option");
                 foreach (HtmlElement element in elementsByTagName)
                 {
-                    string attribute = element.GetAttribute("value");
-                    bool flag = attribute == ss;
-                    if (flag)
+                    if (element.GetAttribute("value") == ss)
                     {
                         element.SetAttribute("selected", "selected");
                         break;
@@ -2201,12 +2160,10 @@ namespace RMSup
             int num1 = 0;
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
-                bool flag1 = htmlElement.GetAttribute("bgcolor") == "#ff0000";
-                if (flag1)
+                if (htmlElement.GetAttribute("bgcolor") == "#ff0000")
                 {
                     string innerText1 = htmlElement.InnerText;
-                    bool flag2 = num1 > 0;
-                    if (flag2)
+                    if (num1 > 0)
                     {
                         int num2 = htmlElement.NextSibling.Children.Count;
                         if (num2 > 1)
@@ -2222,8 +2179,7 @@ namespace RMSup
                             htmlElement.NextSibling.Children[num2].GetElementsByTagName("font");
                         foreach (HtmlElement htmlElement1 in elementsByTagName2)
                         {
-                            bool flag3 = htmlElement1.GetAttribute("color") == "#ff0000";
-                            if (flag3)
+                            if (htmlElement1.GetAttribute("color") == "#ff0000")
                             {
                                 string innerText2 = htmlElement1.InnerText;
                                 // Two red messages under one label are listed one after the other
@@ -2244,8 +2200,7 @@ namespace RMSup
 
             // The site's messages are merged with the local start-date check so one dialog shows
             // both.
-            bool flag = this.gB11_rB2.Checked;
-            if (flag)
+            if (this.gB11_rB2.Checked)
                 this.Time_Check();
             this.ErrMessage();
         }
@@ -2256,8 +2211,7 @@ namespace RMSup
         /// </summary>
         private void gB10_rB1_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.gB11_rB1.Checked;
-            if (flag)
+            if (this.gB11_rB1.Checked)
                 this.term_grayout(false);
         }
 
@@ -2266,8 +2220,7 @@ namespace RMSup
         /// </summary>
         private void gB10_rB2_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.gB11_rB2.Checked;
-            if (flag)
+            if (this.gB11_rB2.Checked)
                 this.term_grayout(true);
         }
 
@@ -2400,8 +2353,7 @@ namespace RMSup
             // Date and time picker texts are joined and reparsed, so the combined string must
             // parse in the current culture.
             DateTime dateTime2 = DateTime.Parse(this.dTP11.Text + " " + this.dTP12.Text);
-            bool flag = dateTime2 < dateTime1;
-            if (flag)
+            if (dateTime2 < dateTime1)
             {
                 this.arrErr.Add("▼販売期間指定1\n", Er05TimeNG);
                 num |= 1;
@@ -2496,8 +2448,7 @@ namespace RMSup
             {
                 foreach (Control control2 in control1.Controls)
                 {
-                    bool flag = control2.BackColor == Color.Pink;
-                    if (flag)
+                    if (control2.BackColor == Color.Pink)
                         control2.BackColor = Color.White;
                 }
             }
@@ -2624,8 +2575,7 @@ namespace RMSup
                         this.Close();
                         break;
                     case 1:
-                        bool flag1 = this.axWeb_aTag("商品個別登録");
-                        if (flag1)
+                        if (this.axWeb_aTag("商品個別登録"))
                         {
                             this.axDocCompCondition = 2;
                         }
@@ -2637,8 +2587,7 @@ namespace RMSup
 
                         break;
                     case 2:
-                        bool flag2 = this.ling_on();
-                        if (flag2)
+                        if (this.ling_on())
                         {
                             this.axDocCompCondition = 3;
                             ++this.count;
@@ -2669,12 +2618,10 @@ namespace RMSup
                 ((IHTMLDocument3)this.axWebB2.Document).getElementsByTagName("a");
             foreach (IHTMLElement ihtmlElement in elementsByTagName)
             {
-                string innerText = ihtmlElement.innerText;
-                if (innerText != null)
+                if (ihtmlElement.innerText != null)
                 {
                     // Matches the first link whose text contains s, not only equals it.
-                    bool flag2 = ihtmlElement.innerText.Contains(s);
-                    if (flag2)
+                    if (ihtmlElement.innerText.Contains(s))
                     {
                         ihtmlElement.click();
                         flag = true;
@@ -2693,17 +2640,14 @@ namespace RMSup
                 ((IHTMLDocument3)this.axWebB2.Document).getElementsByTagName("a");
             foreach (IHTMLElement ihtmlElement in elementsByTagName)
             {
-                string innerText = ihtmlElement.innerText;
-                if (innerText != null)
+                if (ihtmlElement.innerText != null)
                 {
-                    bool flag2 = ihtmlElement.innerText == "ID検索";
-                    if (flag2)
+                    if (ihtmlElement.innerText == "ID検索")
                     {
                         // Three parents up from the link must mention "全商品ディレクトリID". This picks
                         // the search link of the directory-ID row when the page has several "ID検索"
                         // links.
-                        bool flag = ihtmlElement.parentElement.parentElement.parentElement.outerHTML.Contains("全商品ディレクトリID");
-                        if (flag)
+                        if (ihtmlElement.parentElement.parentElement.parentElement.outerHTML.Contains("全商品ディレクトリID"))
                         {
                             ihtmlElement.click();
                             result = true;
@@ -2722,13 +2666,10 @@ namespace RMSup
         /// </summary>
         private void DB_Read()
         {
-            DataTable dataTable1 = new DataTable();
-
-            dataTable1 = this.sqlcommon.ExecuteDataTable(
+            DataTable dataTable1 = this.sqlcommon.ExecuteDataTable(
                 "SELECT * FROM RegInfo WHERE GoodsNo = @GoodsNo",
                 new SQLiteParameter[] { new SQLiteParameter("@GoodsNo", this.tB_No.Text.Trim()) });
-            bool flag = dataTable1.Rows.Count > 0;
-            if (flag)
+            if (dataTable1.Rows.Count > 0)
             {
                 this.tB01.Text = dataTable1.Rows[0]["GoodsNo"].ToString();
                 this.tB02.Text = dataTable1.Rows[0]["No"].ToString();
@@ -2739,17 +2680,16 @@ namespace RMSup
                 string str1 = dataTable1.Rows[0]["Disp_Price"].ToString();
                 // Disp_Price is "1," for open price or "0,<amount>,<wording>" for a list price.
                 // For example, "0,1980,当店通常価格" gives amount 1980.
-                bool flag1 = str1.Substring(0, 1) == "1";
-                if (flag1)
+                if (str1.Substring(0, 1) == "1")
                 {
                     this.rB_オープン価格.Checked = true;
                 }
                 else
                 {
                     this.rB_希望価格.Checked = true;
-                    string[] strArray = str1.Split(new char[1] { ',' });
-                    this.tB07.Text = strArray[1];
-                    this.cBox2重.Text = strArray[2];
+                    string[] dispPriceItems = str1.Split(',');
+                    this.tB07.Text = dispPriceItems[1];
+                    this.cBox2重.Text = dispPriceItems[2];
                 }
 
                 string str2 = dataTable1.Rows[0]["Outgo"].ToString();
@@ -2818,9 +2758,6 @@ namespace RMSup
         /// </summary>
         private bool DB_Save()
         {
-            DataTable dataTable = new DataTable();
-            dataTable.Clear();
-
             // For a new product registered without a number, the number assigned by the site is
             // read from the completion page. It is the text in the cell after the one with bgcolor
             // #ffe8bb, and it becomes the key.
@@ -2839,7 +2776,7 @@ namespace RMSup
             }
 
             string cmdText = "SELECT GoodsNo FROM RegInfo WHERE GoodsNo = @GoodsNo";
-            dataTable = this.sqlcommon.ExecuteDataTable(cmdText,
+            DataTable dataTable = this.sqlcommon.ExecuteDataTable(cmdText,
                 new SQLiteParameter[] { new SQLiteParameter("@GoodsNo", this.tB01.Text.Trim()) });
             bool exists = dataTable.Rows.Count > 0;
             // The update keys on @KeyGoodsNo (trimmed) while GoodsNo gets the untrimmed text. The
@@ -2955,11 +2892,9 @@ namespace RMSup
                 this.webB1.Document.GetElementsByTagName("a");
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
-                string innerText = htmlElement.InnerText;
-                if (innerText != null)
+                if (htmlElement.InnerText != null)
                 {
-                    bool flag = htmlElement.InnerText.Contains(s);
-                    if (flag)
+                    if (htmlElement.InnerText.Contains(s))
                     {
                         htmlElement.InvokeMember("click");
                         return true;
@@ -2979,8 +2914,7 @@ namespace RMSup
             HtmlElementCollection elementsByTagName = this.webB1.Document.GetElementsByTagName(_tg);
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
-                bool flag = htmlElement.GetAttribute("Name") == _class;
-                if (!flag) continue;
+                if (htmlElement.GetAttribute("Name") != _class) continue;
                 htmlElement.SetAttribute("value", s);
                 return true;
             }
@@ -2998,8 +2932,7 @@ namespace RMSup
             HtmlElementCollection elementsByTagName = this.webB1.Document.GetElementsByTagName("input");
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
-                bool flag = htmlElement.GetAttribute("value") == s;
-                if (!flag) continue;
+                if (htmlElement.GetAttribute("value") != s) continue;
                 htmlElement.InvokeMember("click");
                 break;
             }
@@ -3014,16 +2947,14 @@ namespace RMSup
         /// </summary>
         private void rB_オープン価格_CheckedChanged(object sender, EventArgs e)
         {
-            bool @checked = this.rB_オープン価格.Checked;
-            if (!@checked) return;
+            if (!this.rB_オープン価格.Checked) return;
             this.cBox2重.Enabled = false;
             this.tB07.Enabled = false;
         }
 
         private void rB_希望価格_CheckedChanged(object sender, EventArgs e)
         {
-            bool @checked = this.rB_希望価格.Checked;
-            if (!@checked) return;
+            if (!this.rB_希望価格.Checked) return;
             this.cBox2重.Enabled = true;
             this.tB07.Enabled = true;
         }
@@ -3033,8 +2964,7 @@ namespace RMSup
         /// </summary>
         private void gB13_rB1_CheckedChanged(object sender, EventArgs e)
         {
-            bool @checked = this.gB13_rB1.Checked;
-            if (@checked)
+            if (this.gB13_rB1.Checked)
             {
                 this.tB13.Enabled = true;
                 this.label42.Enabled = true;
