@@ -583,7 +583,7 @@ namespace RMSup
             this.gB11_rB2.TabIndex = 2;
             this.gB11_rB2.Text = "設定する";
             this.gB11_rB2.UseVisualStyleBackColor = true;
-            this.gB11_rB2.CheckedChanged += new System.EventHandler(this.gB10_rB2_CheckedChanged);
+            this.gB11_rB2.CheckedChanged += new System.EventHandler(this.gB11_rB2_CheckedChanged);
             this.gB11_rB1.AutoSize = true;
             this.gB11_rB1.Checked = true;
             this.gB11_rB1.Location = new System.Drawing.Point(149, 19);
@@ -593,7 +593,7 @@ namespace RMSup
             this.gB11_rB1.TabStop = true;
             this.gB11_rB1.Text = "設定しない(変更しない)";
             this.gB11_rB1.UseVisualStyleBackColor = true;
-            this.gB11_rB1.CheckedChanged += new System.EventHandler(this.gB10_rB1_CheckedChanged);
+            this.gB11_rB1.CheckedChanged += new System.EventHandler(this.gB11_rB1_CheckedChanged);
             this.dTP14.Enabled = false;
             this.dTP14.Format = System.Windows.Forms.DateTimePickerFormat.Time;
             this.dTP14.Location = new System.Drawing.Point(281, 72);
@@ -1344,7 +1344,7 @@ namespace RMSup
         {
             this.new_flg = 0;
             this.ButtonEnabled(false);
-            if (check_check())
+            if (Zaiko_check())
             {
                 if (this.shop_id.Length > 0)
                 {
@@ -1372,7 +1372,7 @@ namespace RMSup
         {
             this.new_flg = 1;
             this.ButtonEnabled(false);
-            if (check_check())
+            if (Zaiko_check())
             {
                 if (this.shop_id.Length > 0)
                 {
@@ -1396,7 +1396,7 @@ namespace RMSup
         /// With normal stock selected the stock count must be entered; other inputs are not checked
         /// here.
         /// </summary>
-        private bool check_check()
+        private bool Zaiko_check()
         {
             bool flag = true;
             if (gB13_rB1.Checked)
@@ -1516,7 +1516,7 @@ namespace RMSup
                         // The shop_bid is taken from the link to the individual registration page
                         // on the admin top page. An empty result leaves the state at 1, so nothing
                         // more happens until another page loads.
-                        this.shop_id = this.ShopID_get2("商品個別登録");
+                        this.shop_id = this.ShopID_get("商品個別登録");
                         if (this.shop_id.Length > 0)
                         {
                             this.webB1.Navigate("https://item.rms.rakuten.co.jp/rms/mall/rsf/item/vc?__event=RI03_001_002&shop_bid=" +
@@ -1592,7 +1592,7 @@ namespace RMSup
                         // Puts the management number into the input named mng_number on the search
                         // page. Without that field the flow stops here instead of submitting an
                         // empty search.
-                        if (this.Web_TagClass("input", "mng_number", this.tB01.Text))
+                        if (this.Web_TagName("input", "mng_number", this.tB01.Text))
                         {
                             this.Web_submit("　検索する　");
                             this.wbDocCompCondition = 22;
@@ -1644,7 +1644,7 @@ namespace RMSup
         /// "123". It returns "" when no link matches. A matching href without "shop_bid=" has no
         /// second part to index.
         /// </summary>
-        private string ShopID_get2(string s)
+        private string ShopID_get(string s)
         {
             string shopBid = "";
             HtmlElementCollection elementsByTagName = this.webB1.Document.GetElementsByTagName("a");
@@ -2206,19 +2206,18 @@ namespace RMSup
         }
 
         /// <summary>
-        /// Handler names do not match their controls. This one is wired to gB11_rB1, and checking
-        /// "do not set" disables the period pickers.
+        /// Checking "do not set" disables the period pickers.
         /// </summary>
-        private void gB10_rB1_CheckedChanged(object sender, EventArgs e)
+        private void gB11_rB1_CheckedChanged(object sender, EventArgs e)
         {
             if (this.gB11_rB1.Checked)
                 this.term_grayout(false);
         }
 
         /// <summary>
-        /// Wired to gB11_rB2; checking "set" enables the period pickers.
+        /// Checking "set" enables the period pickers.
         /// </summary>
-        private void gB10_rB2_CheckedChanged(object sender, EventArgs e)
+        private void gB11_rB2_CheckedChanged(object sender, EventArgs e)
         {
             if (this.gB11_rB2.Checked)
                 this.term_grayout(true);
@@ -2587,7 +2586,7 @@ namespace RMSup
 
                         break;
                     case 2:
-                        if (this.ling_on())
+                        if (this.IDSearch_click())
                         {
                             this.axDocCompCondition = 3;
                             ++this.count;
@@ -2633,7 +2632,7 @@ namespace RMSup
             return flag;
         }
 
-        private bool ling_on()
+        private bool IDSearch_click()
         {
             bool result = false;
             IHTMLElementCollection elementsByTagName =
@@ -2906,15 +2905,14 @@ namespace RMSup
         }
 
         /// <summary>
-        /// Sets the value of the first _tg element whose name attribute equals _class, despite the
-        /// parameter name.
+        /// Sets the value of the first _tg element whose name attribute equals _name.
         /// </summary>
-        private bool Web_TagClass(string _tg, string _class, string s)
+        private bool Web_TagName(string _tg, string _name, string s)
         {
             HtmlElementCollection elementsByTagName = this.webB1.Document.GetElementsByTagName(_tg);
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
-                if (htmlElement.GetAttribute("Name") != _class) continue;
+                if (htmlElement.GetAttribute("Name") != _name) continue;
                 htmlElement.SetAttribute("value", s);
                 return true;
             }
