@@ -159,7 +159,7 @@ namespace RMSup
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof (RMSup.F_FormEdit));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof (RMSup.F_FormEdit));
             this.btn_Clear = new System.Windows.Forms.Button();
             this.btn_New = new System.Windows.Forms.Button();
             this.btn_read = new System.Windows.Forms.Button();
@@ -1184,7 +1184,7 @@ namespace RMSup
             this.panel2.TabIndex = 5;
             this.axWebB2.Enabled = true;
             this.axWebB2.Location = new System.Drawing.Point(737, 52);
-            this.axWebB2.OcxState = (AxHost.State) componentResourceManager.GetObject("axWebB2.OcxState");
+            this.axWebB2.OcxState = (AxHost.State) resources.GetObject("axWebB2.OcxState");
             this.axWebB2.Size = new System.Drawing.Size(300, 150);
             this.axWebB2.TabIndex = 3;
             this.axWebB2.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.axWebB2_DocumentComplete);
@@ -1194,7 +1194,7 @@ namespace RMSup
             this.ClientSize = new System.Drawing.Size(903, 583);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
-            this.Icon = (System.Drawing.Icon) componentResourceManager.GetObject("$this.Icon");
+            this.Icon = (System.Drawing.Icon) resources.GetObject("$this.Icon");
             this.Name = "F_FormEdit";
             this.Text = "商品ページ　新規登録";
             this.Load += new System.EventHandler(this.F_FormEdit_Load);
@@ -1416,14 +1416,14 @@ namespace RMSup
         /// </summary>
         private void TextClear()
         {
-            foreach (Control control1 in this.tabControl1.Controls)
+            foreach (Control tabPage in this.tabControl1.Controls)
             {
-                foreach (Control control2 in control1.Controls)
+                foreach (Control control in tabPage.Controls)
                 {
-                    if (control2 is TextBox)
+                    if (control is TextBox)
                     {
-                        control2.Text = "";
-                        control2.BackColor = Color.White;
+                        control.Text = "";
+                        control.BackColor = Color.White;
                     }
                 }
             }
@@ -1459,7 +1459,7 @@ namespace RMSup
         private void Preview()
         {
             StringBuilder stringBuilder = new StringBuilder();
-            string str = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\sk.JPG";
+            string cartImage = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\sk.JPG";
             stringBuilder.Append("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">");
             stringBuilder.Append("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
             stringBuilder.Append("<head>");
@@ -1492,7 +1492,7 @@ namespace RMSup
             stringBuilder.Append("<div style=\"width:302px; float:right; margin-top:20px;\">");
             stringBuilder.Append("<span style=\"font-size:11px;  color:#ff0000;\">");
             stringBuilder.Append("※以下のカート画像はダミーのため、商品名/商品番号/価格が反映されません。");
-            stringBuilder.Append("<img src=\"" + str + "\" />");
+            stringBuilder.Append("<img src=\"" + cartImage + "\" />");
             stringBuilder.Append("</div></div>");
             stringBuilder.Append(this.tB15.Text);
             stringBuilder.Append("</body></html>");
@@ -1672,16 +1672,16 @@ namespace RMSup
         /// </summary>
         private void Page_get(int call)
         {
-            int num1 = 0;
+            int section = 0;
             HtmlElementCollection elementsByTagName = this.webB1.Document.GetElementsByTagName("td");
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
                 if (htmlElement.GetAttribute("bgcolor") == "#ff6600")
                 {
-                    ++num1;
+                    ++section;
 
                     // Only three sections are handled; any later orange header cell is ignored.
-                    if (num1 > 3)
+                    if (section > 3)
                     {
                         break;
                     }
@@ -1690,7 +1690,7 @@ namespace RMSup
                     // step methods index rows of the section table. Each row's Children[1] is the
                     // value cell.
                     HtmlElement tag_tbody = htmlElement.Parent.Parent;
-                    switch (num1)
+                    switch (section)
                     {
                         case 1:
                             if (call == 0)
@@ -1735,31 +1735,31 @@ namespace RMSup
             tB05.Text = Tag_tbody.Children[5].Children[1].GetElementsByTagName("textarea")[0].InnerText;
             tB06.Text = Tag_tbody.Children[6].Children[1].GetElementsByTagName("input")[0]
                 .GetAttribute("value");
-            HtmlElementCollection htmlElementCollection1 =
+            HtmlElementCollection inputs =
                 Tag_tbody.Children[7].Children[1].GetElementsByTagName("input");
-            foreach (HtmlElement htmlElement1 in htmlElementCollection1)
+            foreach (HtmlElement input in inputs)
             {
                 // The embedded browser reports a checked radio's "checked" attribute as the string
                 // "True".
-                if (htmlElement1.GetAttribute("checked") == "True")
+                if (input.GetAttribute("checked") == "True")
                 {
                     // The radio with id r01 is the list-price choice. Its text box is the second
                     // input of the row, and the first non-empty selected option of the row's
                     // select becomes the price-wording text.
-                    if (htmlElement1.GetAttribute("id") == "r01")
+                    if (input.GetAttribute("id") == "r01")
                     {
                         HtmlElementCollection selectTags =
                             Tag_tbody.Children[7].Children[1].GetElementsByTagName("select");
-                        foreach (HtmlElement htmlElement2 in selectTags[0].GetElementsByTagName("option"))
+                        foreach (HtmlElement option in selectTags[0].GetElementsByTagName("option"))
                         {
-                            if (htmlElement2.GetAttribute("selected").ToUpper() == "TRUE" &&
-                                htmlElement2.InnerText != "")
+                            if (option.GetAttribute("selected").ToUpper() == "TRUE" &&
+                                option.InnerText != "")
                             {
-                                cBox2重.Text = htmlElement2.InnerText;
+                                cBox2重.Text = option.InnerText;
                             }
                         }
 
-                        tB07.Text = htmlElementCollection1[1].GetAttribute("value");
+                        tB07.Text = inputs[1].GetAttribute("value");
                         rB_希望価格.Checked = true;
                     }
                     else
@@ -1771,14 +1771,14 @@ namespace RMSup
                 }
             }
 
-            htmlElementCollection1 = Tag_tbody.Children[8].Children[1].GetElementsByTagName("input");
-            foreach (HtmlElement htmlElement3 in htmlElementCollection1)
+            inputs = Tag_tbody.Children[8].Children[1].GetElementsByTagName("input");
+            foreach (HtmlElement input in inputs)
             {
-                if (htmlElement3.GetAttribute("checked") == "True")
+                if (input.GetAttribute("checked") == "True")
                 {
                     // The value "0" means tax not included (gB08_rB1); any other checked value
                     // maps to tax included.
-                    if (htmlElement3.GetAttribute("value") == "0")
+                    if (input.GetAttribute("value") == "0")
                     {
                         gB08_rB1.Checked = true;
                     }
@@ -1791,12 +1791,12 @@ namespace RMSup
                 }
             }
 
-            htmlElementCollection1 = Tag_tbody.Children[9].Children[1].GetElementsByTagName("input");
-            foreach (HtmlElement htmlElement4 in htmlElementCollection1)
+            inputs = Tag_tbody.Children[9].Children[1].GetElementsByTagName("input");
+            foreach (HtmlElement input in inputs)
             {
-                if (htmlElement4.GetAttribute("checked") == "True")
+                if (input.GetAttribute("checked") == "True")
                 {
-                    if (htmlElement4.GetAttribute("value") == "0")
+                    if (input.GetAttribute("value") == "0")
                     {
                         gB09_rB1.Checked = true;
                     }
@@ -1809,14 +1809,14 @@ namespace RMSup
                 }
             }
 
-            htmlElementCollection1 = Tag_tbody.Children[14].Children[1].GetElementsByTagName("input");
-            foreach (HtmlElement htmlElement5 in htmlElementCollection1)
+            inputs = Tag_tbody.Children[14].Children[1].GetElementsByTagName("input");
+            foreach (HtmlElement input in inputs)
             {
-                if (htmlElement5.GetAttribute("checked") == "True")
+                if (input.GetAttribute("checked") == "True")
                 {
                     // For gift wrapping the mapping is reversed: the value "1" means supported
                     // (gB10_rB1).
-                    if (htmlElement5.GetAttribute("value") == "1")
+                    if (input.GetAttribute("value") == "1")
                     {
                         gB10_rB1.Checked = true;
                     }
@@ -1829,16 +1829,16 @@ namespace RMSup
                 }
             }
 
-            htmlElementCollection1 =
+            inputs =
                 Tag_tbody.All.GetElementsByName("inventory_type");
             // Normal stock is assumed only when at least two inventory_type radios exist and the
             // first one, with value "1", is checked. The stock number is read from the label text
             // next to the inventory field with its "在庫数：" prefix removed. Any other layout clears
             // the count and selects "no stock setting".
-            if (htmlElementCollection1.Count > 1)
+            if (inputs.Count > 1)
             {
-                if (htmlElementCollection1[0].GetAttribute("value") == "1" &&
-                    htmlElementCollection1[0].GetAttribute("checked") == "True")
+                if (inputs[0].GetAttribute("value") == "1" &&
+                    inputs[0].GetAttribute("checked") == "True")
                 {
                     tB13.Text = Tag_tbody.All.GetElementsByName("inventory")[0].Parent.Children[0].InnerText;
                     tB13.Text = tB13.Text.Replace("在庫数：", "");
@@ -1941,13 +1941,13 @@ namespace RMSup
         /// </summary>
         private void step1_in(HtmlElement Tag_tbody)
         {
-            HtmlElementCollection elementsByTagName1 = this.webB1.Document.GetElementsByTagName("input");
+            HtmlElementCollection inputs = this.webB1.Document.GetElementsByTagName("input");
             // The loop stops before index 1, so the first two inputs are never examined.
-            for (int index = elementsByTagName1.Count - 1; index > 1; index--)
+            for (int index = inputs.Count - 1; index > 1; index--)
             {
-                if (elementsByTagName1[index].GetAttribute("type") == "submit")
+                if (inputs[index].GetAttribute("type") == "submit")
                 {
-                    if (elementsByTagName1[index].GetAttribute("value").Contains("情報を変更"))
+                    if (inputs[index].GetAttribute("value").Contains("情報を変更"))
                     {
                         this.button_name = "　商品情報を変更する　";
                     }
@@ -2157,44 +2157,44 @@ namespace RMSup
         {
             this.arrErr.Clear();
             HtmlElementCollection elementsByTagName = this.webB1.Document.GetElementsByTagName("td");
-            int num1 = 0;
+            int labelCount = 0;
             foreach (HtmlElement htmlElement in elementsByTagName)
             {
                 if (htmlElement.GetAttribute("bgcolor") == "#ff0000")
                 {
-                    string innerText1 = htmlElement.InnerText;
-                    if (num1 > 0)
+                    string label = htmlElement.InnerText;
+                    if (labelCount > 0)
                     {
-                        int num2 = htmlElement.NextSibling.Children.Count;
-                        if (num2 > 1)
+                        int childIndex = htmlElement.NextSibling.Children.Count;
+                        if (childIndex > 1)
                         {
-                            num2 -= 2;
+                            childIndex -= 2;
                         }
-                        else if (num2 == 1)
+                        else if (childIndex == 1)
                         {
-                            num2 = 0;
+                            childIndex = 0;
                         }
 
-                        HtmlElementCollection elementsByTagName2 =
-                            htmlElement.NextSibling.Children[num2].GetElementsByTagName("font");
-                        foreach (HtmlElement htmlElement1 in elementsByTagName2)
+                        HtmlElementCollection fonts =
+                            htmlElement.NextSibling.Children[childIndex].GetElementsByTagName("font");
+                        foreach (HtmlElement font in fonts)
                         {
-                            if (htmlElement1.GetAttribute("color") == "#ff0000")
+                            if (font.GetAttribute("color") == "#ff0000")
                             {
-                                string innerText2 = htmlElement1.InnerText;
+                                string message = font.InnerText;
                                 // Two red messages under one label are listed one after the other
                                 // under that label.
-                                this.arrErr.TryGetValue("▼" + innerText1 + "\n", out string before);
-                                this.arrErr["▼" + innerText1 + "\n"] = before + Er98space + innerText2 + "\n\n";
+                                this.arrErr.TryGetValue("▼" + label + "\n", out string before);
+                                this.arrErr["▼" + label + "\n"] = before + Er98space + message + "\n\n";
                                 // The label text, trimmed, must equal one of the captions in
                                 // BackColorChange for a field to turn pink. Unknown labels are
                                 // only listed in the message.
-                                this.BackColorChange(innerText1, Color.Pink);
+                                this.BackColorChange(label, Color.Pink);
                             }
                         }
                     }
 
-                    ++num1;
+                    ++labelCount;
                 }
             }
 
@@ -2347,15 +2347,15 @@ namespace RMSup
         /// </summary>
         private int Time_Check()
         {
-            int num = 0;
-            DateTime dateTime1 = DateTime.Now.Date;
+            int result = 0;
+            DateTime today = DateTime.Now.Date;
             // Date and time picker texts are joined and reparsed, so the combined string must
             // parse in the current culture.
-            DateTime dateTime2 = DateTime.Parse(this.dTP11.Text + " " + this.dTP12.Text);
-            if (dateTime2 < dateTime1)
+            DateTime start = DateTime.Parse(this.dTP11.Text + " " + this.dTP12.Text);
+            if (start < today)
             {
                 this.arrErr.Add("▼販売期間指定1\n", Er05TimeNG);
-                num |= 1;
+                result |= 1;
 
                 this.dTP11.BackColor = Color.Pink;
                 this.dTP12.BackColor = Color.Pink;
@@ -2366,7 +2366,7 @@ namespace RMSup
                 this.dTP12.BackColor = Color.White;
             }
 
-            return num;
+            return result;
         }
 
         /// <summary>
@@ -2443,12 +2443,12 @@ namespace RMSup
         /// </summary>
         private void BackColorClear()
         {
-            foreach (Control control1 in this.tabControl1.Controls)
+            foreach (Control tabPage in this.tabControl1.Controls)
             {
-                foreach (Control control2 in control1.Controls)
+                foreach (Control control in tabPage.Controls)
                 {
-                    if (control2.BackColor == Color.Pink)
-                        control2.BackColor = Color.White;
+                    if (control.BackColor == Color.Pink)
+                        control.BackColor = Color.White;
                 }
             }
 
@@ -2463,14 +2463,14 @@ namespace RMSup
         /// </summary>
         private void ErrMessage()
         {
-            string key = "";
+            string message = "";
 
             foreach (KeyValuePair<string, string> item in this.arrErr.OrderBy(pair => pair.Key))
             {
-                key = key + item.Key + item.Value;
+                message = message + item.Key + item.Value;
             }
 
-            MessageBox.Show(key, Err00Top, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(message, Err00Top, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             this.arrErr.Clear();
             this.tabControl1.SelectedIndex = 0;
         }
@@ -2676,40 +2676,36 @@ namespace RMSup
                 this.tB04.Text = dataTable1.Rows[0]["PcCatch"].ToString();
                 this.tB05.Text = dataTable1.Rows[0]["MobileCatch"].ToString();
                 this.tB06.Text = dataTable1.Rows[0]["Price"].ToString();
-                string str1 = dataTable1.Rows[0]["Disp_Price"].ToString();
+                string dispPrice = dataTable1.Rows[0]["Disp_Price"].ToString();
                 // Disp_Price is "1," for open price or "0,<amount>,<wording>" for a list price.
                 // For example, "0,1980,当店通常価格" gives amount 1980.
-                if (str1.Substring(0, 1) == "1")
+                if (dispPrice.Substring(0, 1) == "1")
                 {
                     this.rB_オープン価格.Checked = true;
                 }
                 else
                 {
                     this.rB_希望価格.Checked = true;
-                    string[] dispPriceItems = str1.Split(',');
+                    string[] dispPriceItems = dispPrice.Split(',');
                     this.tB07.Text = dispPriceItems[1];
                     this.cBox2重.Text = dispPriceItems[2];
                 }
 
-                string str2 = dataTable1.Rows[0]["Outgo"].ToString();
-                if (str2 == "0")
+                if (dataTable1.Rows[0]["Outgo"].ToString() == "0")
                     this.gB08_rB1.Checked = true;
                 else
                     this.gB08_rB2.Checked = true;
-                string str3 = dataTable1.Rows[0]["Postage"].ToString();
-                if (str3 == "0")
+                if (dataTable1.Rows[0]["Postage"].ToString() == "0")
                     this.gB09_rB1.Checked = true;
                 else
                     this.gB09_rB2.Checked = true;
-                string str4 = dataTable1.Rows[0]["nosi"].ToString();
                 // For gift wrapping "0" is read back as supported, the same radio DB_Save writes
                 // as "0".
-                if (str4 == "0")
+                if (dataTable1.Rows[0]["nosi"].ToString() == "0")
                     this.gB10_rB1.Checked = true;
                 else
                     this.gB10_rB2.Checked = true;
-                string str5 = dataTable1.Rows[0]["S_tame_day"].ToString();
-                if (str5 == "0")
+                if (dataTable1.Rows[0]["S_tame_day"].ToString() == "0")
                 {
                     this.gB11_rB1.Checked = true;
                 }
@@ -2785,41 +2781,41 @@ namespace RMSup
                 : "update RegInfo set GoodsNo=@GoodsNo,No=@No,GoodsName=@GoodsName,PcCatch=@PcCatch,MobileCatch=@MobileCatch,Price=@Price,Disp_Price=@Disp_Price,Outgo=@Outgo,Postage=@Postage,nosi=@nosi,S_tame_day=@S_tame_day,S_tame_H=@S_tame_H,E_tame_day=@E_tame_day,E_tame_H=@E_tame_H,Zaiko=@Zaiko,Zaiko_num=@Zaiko_num,PcLegend=@PcLegend,MobileLegend=@MobileLegend,Smartp_Legend=@Smartp_Legend,SaleLegend=@SaleLegend,Image1=@Image1,ALT1=@ALT1,Image2=@Image2,ALT2=@ALT2,Image3=@Image3,ALT3=@ALT3,DirectoryID=@DirectoryID where GoodsNo = @KeyGoodsNo";
             // "0" is stored when the first radio of the group is checked and "1" otherwise.
             // DB_Read relies on this encoding.
-            string str1 = !this.gB08_rB1.Checked ? "1" : "0";
-            string str2 = !this.gB09_rB1.Checked ? "1" : "0";
-            string str3 = !this.gB10_rB1.Checked ? "1" : "0";
-            string str4;
-            string str5;
-            string str6;
-            string str7;
+            string outgo = !this.gB08_rB1.Checked ? "1" : "0";
+            string postage = !this.gB09_rB1.Checked ? "1" : "0";
+            string nosi = !this.gB10_rB1.Checked ? "1" : "0";
+            string sTameDay;
+            string sTameH;
+            string eTameDay;
+            string eTameH;
             if (this.gB11_rB1.Checked)
             {
-                str4 = "0";
-                str5 = "0";
-                str6 = "0";
-                str7 = "0";
+                sTameDay = "0";
+                sTameH = "0";
+                eTameDay = "0";
+                eTameH = "0";
             }
             else
             {
-                str4 = this.dTP11.Value.ToShortDateString();
-                str5 = this.dTP12.Value.ToShortTimeString();
-                str6 = this.dTP13.Value.ToShortDateString();
-                str7 = this.dTP14.Value.ToShortTimeString();
+                sTameDay = this.dTP11.Value.ToShortDateString();
+                sTameH = this.dTP12.Value.ToShortTimeString();
+                eTameDay = this.dTP13.Value.ToShortDateString();
+                eTameH = this.dTP14.Value.ToShortTimeString();
             }
 
-            string str8;
+            string dispPrice;
             if (this.rB_希望価格.Checked)
             {
-                str8 = "0," + this.tB07.Text + "," + this.cBox2重.Text;
+                dispPrice = "0," + this.tB07.Text + "," + this.cBox2重.Text;
             }
             else
             {
-                str8 = "1,";
+                dispPrice = "1,";
             }
 
             // Zaiko "0" means normal stock with the count in Zaiko_num, and "1" means no stock
             // setting.
-            string str9 = !this.gB13_rB1.Checked ? "1" : "0";
+            string zaiko = !this.gB13_rB1.Checked ? "1" : "0";
             try
             {
                 using (SQLiteConnection cn = new SQLiteConnection("Data Source=" + this.sqlcommon.db_path))
@@ -2832,7 +2828,7 @@ namespace RMSup
                         using (SQLiteCommand cmd = new SQLiteCommand(cn))
                         {
                             cmd.CommandText = cmdText;
-                            SQLiteParameter[] SQLiteParameters = new SQLiteParameter[]
+                            SQLiteParameter[] parameters = new SQLiteParameter[]
                             {
                                 new SQLiteParameter("@GoodsNo", this.tB01.Text),
                                 new SQLiteParameter("@No", this.tB02.Text),
@@ -2840,15 +2836,15 @@ namespace RMSup
                                 new SQLiteParameter("@PcCatch", this.tB04.Text),
                                 new SQLiteParameter("@MobileCatch", this.tB05.Text),
                                 new SQLiteParameter("@Price", this.tB06.Text),
-                                new SQLiteParameter("@Disp_Price", str8),
-                                new SQLiteParameter("@Outgo", str1),
-                                new SQLiteParameter("@Postage", str2),
-                                new SQLiteParameter("@nosi", str3),
-                                new SQLiteParameter("@S_tame_day", str4),
-                                new SQLiteParameter("@S_tame_H", str5),
-                                new SQLiteParameter("@E_tame_day", str6),
-                                new SQLiteParameter("@E_tame_H", str7),
-                                new SQLiteParameter("@Zaiko", str9),
+                                new SQLiteParameter("@Disp_Price", dispPrice),
+                                new SQLiteParameter("@Outgo", outgo),
+                                new SQLiteParameter("@Postage", postage),
+                                new SQLiteParameter("@nosi", nosi),
+                                new SQLiteParameter("@S_tame_day", sTameDay),
+                                new SQLiteParameter("@S_tame_H", sTameH),
+                                new SQLiteParameter("@E_tame_day", eTameDay),
+                                new SQLiteParameter("@E_tame_H", eTameH),
+                                new SQLiteParameter("@Zaiko", zaiko),
                                 new SQLiteParameter("@Zaiko_num", this.tB13.Text),
                                 new SQLiteParameter("@PcLegend", this.tB15.Text),
                                 new SQLiteParameter("@MobileLegend", this.tB16.Text),
@@ -2862,7 +2858,7 @@ namespace RMSup
                                 new SQLiteParameter("@ALT3", this.tB24.Text),
                                 new SQLiteParameter("@DirectoryID", this.tB25.Text)
                             };
-                            cmd.Parameters.AddRange(SQLiteParameters);
+                            cmd.Parameters.AddRange(parameters);
                             if (exists)
                                 cmd.Parameters.Add(new SQLiteParameter("@KeyGoodsNo", this.tB01.Text.Trim()));
                             cmd.ExecuteNonQuery();
